@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class ProgressTests {
+	[Fact]
+	public void J19_SavedLevelIsReadBackAndABadFileGivesTheOneBeforeTheFirst() {
+		Engine.Reset();
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/";
+		Directory.CreateDirectory(Application.persistentDataPath);
+		PlayerStats stats = new GameObject("PlayerStats").AddComponent<PlayerStats>();
+		Assert.Equal(2, stats.highestLevelBeaten);
+		stats.highestLevelBeaten = 4;
+		stats.save();
+		stats.highestLevelBeaten = 0;
+		stats.load();
+		Assert.Equal(4, stats.highestLevelBeaten);
+		File.WriteAllText(Application.persistentDataPath + "playerInfo.dat", "four");
+		stats.load();
+		Assert.Equal(2, stats.highestLevelBeaten);
+	}
+}
