@@ -9,6 +9,7 @@ public class KeyboardInput : MonoBehaviour {
 	JumpBtnHandler jumpBtn;
 	RightBtnHandler rightBtn;
 	LeftBtnHandler leftBtn;
+	AttackBtnHandler attackBtn;
 	Touch touch;
 	// Use this for initialization
 	void Awake () {
@@ -16,6 +17,7 @@ public class KeyboardInput : MonoBehaviour {
 		jumpBtn = GameObject.Find("jumpBtn").GetComponent<JumpBtnHandler>();
 		rightBtn = GameObject.Find("rightBtn").GetComponent<RightBtnHandler>();
 		leftBtn = GameObject.Find("leftBtn").GetComponent<LeftBtnHandler>();
+		attackBtn = GameObject.Find("attackBtn").GetComponent<AttackBtnHandler>();
 		touch = new Touch();
 	}
 	
@@ -45,6 +47,10 @@ public class KeyboardInput : MonoBehaviour {
 		// Action fires on Left Alt release, and only as handleBegan.
 		if (Input.GetKeyUp(KeyCode.LeftAlt)) {
 			actionBtn.handleBegan(touch);
+		}
+
+		if (Input.GetKeyDown(KeyCode.LeftControl)) {
+			attackBtn.handleBegan(touch);
 		}
 
 

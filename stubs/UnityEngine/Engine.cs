@@ -234,7 +234,7 @@ namespace UnityEngine {
 		public static int width = 800, height = 480;
 	}
 
-	public enum KeyCode { Space, LeftArrow, RightArrow, LeftAlt }
+	public enum KeyCode { Space, LeftArrow, RightArrow, LeftAlt, LeftControl }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
