@@ -11,6 +11,7 @@ public class ScreenFadeInOut : MonoBehaviour {
 	private bool closingSceneFade;
 	private bool wonSceneFadeNum;
 	private bool wonSceneFadeStr;
+	private bool quitSceneFade;
 	public float fadeSpeed = 1.0f;
 	private bool sceneStarting = true;
 	private string goingToScene = string.Empty;
@@ -38,6 +39,8 @@ public class ScreenFadeInOut : MonoBehaviour {
 			WonScene(goingToScene);
 		} else if(wonSceneFadeNum) {
 			WonScene(goingToSceneNum);
+		} else if(quitSceneFade) {
+			QuitScene();
 		}
 	}
 	
@@ -124,11 +127,12 @@ public class ScreenFadeInOut : MonoBehaviour {
 	}
 	
 	public void QuitScene () {
+		quitSceneFade = true;
 		guiTexture.enabled = true;
 		FadeToBlack();
 		
 		if(guiTexture.color.a >= 0.95f) {
-			// This sets no flag, so it advances only while the caller keeps calling it each frame.
+			quitSceneFade = false;
 			Application.LoadLevel(0);
 		}
 	}
