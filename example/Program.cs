@@ -12,6 +12,8 @@ public static class Game {
 
 	public static void Start(string dataPath) {
 		Engine.Reset();
+		Screen.width = 800;
+		Screen.height = 480;
 		Directory.CreateDirectory(dataPath);
 		Application.persistentDataPath = dataPath;
 		new GameObject("PlayerStats").AddComponent<PlayerStats>();
@@ -40,7 +42,9 @@ public static class Game {
 
 	/// <summary>One frame with one touch at the middle of the button's GUITexture.</summary>
 	public static void Touch(string name, TouchPhase phase) {
-		Rect r = Active(name).guiTexture.pixelInset;
+		GUITexture button = Active(name).guiTexture;
+		if (button == null) { throw new ArgumentException(name + " is no on-screen button"); }
+		Rect r = button.pixelInset;
 		Input.touches = new[] { new Touch { position = new Vector2(r.x + r.width / 2, r.y + r.height / 2), phase = phase } };
 		Frames(1);
 		Input.touches = new Touch[0];

@@ -94,7 +94,7 @@ public static class Scenes {
 	}
 
 	static DoorActionScript Cellar(GameObject level, string requiredKey, string destinationScene) {
-		DoorActionScript door = Door<DoorActionScript>("cellarDoor", -10, level);
+		DoorActionScript door = Door<DoorActionScript>("cellarDoor", -12, level);
 		door.doorId = "cellar";
 		door.requiredKey = requiredKey;
 		door.destinationScene = destinationScene;
@@ -197,7 +197,7 @@ public static class Scenes {
 		Exit(level, "key1", "exit1");
 		Cellar(level, null, "level2");
 		Platform("dropPlatform", -4, level).AddComponent<SuddenDrop>();
-		Platform("movePlatform", -7, level).AddComponent<SuddenMove>();
+		Platform("movePlatform", -8, level).AddComponent<SuddenMove>();
 		Box(Make("pit", 50, -8, level), 20, 4, true).gameObject.AddComponent<Remover>();
 		// Bobs through the space just ahead of the player's start, over its head.
 		Patrol("upDown", 1.5f, 3.6f, "boundsUpper", new Vector3(0, 1, 0), "boundsLower", new Vector3(0, -1, 0), level).AddComponent<MoveUpAndDown>();
