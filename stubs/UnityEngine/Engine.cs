@@ -199,7 +199,6 @@ namespace UnityEngine {
 		/// <summary>Forgets every object, scene and timer, for a fresh start.</summary>
 		public static void Reset() {
 			foreach (GameObject go in objects.ToArray()) { Remove(go); }
-			objects.Clear();
 			scenes.Clear();
 			invokes.Clear();
 			routines.Clear();

@@ -19,10 +19,9 @@ namespace UnityEngine {
 		/// <summary>The body it moves with: on its object or on a parent.</summary>
 		internal Rigidbody2D body {
 			get {
-				for (Transform t = transform; t != null; t = t.parent) {
-					if (t.rigidbody2D != null) { return t.rigidbody2D; }
-				}
-				return null;
+				Rigidbody2D found = null;
+				for (Transform t = transform; t != null && found == null; t = t.parent) { found = t.rigidbody2D; }
+				return found;
 			}
 		}
 	}
@@ -68,13 +67,14 @@ namespace UnityEngine {
 		/// </summary>
 		internal static void Step(float dt) {
 			List<Collider2D> colliders = Colliders();
+			Dictionary<Collider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => c.body);
 			foreach (Rigidbody2D b in Engine.Active<Rigidbody2D>()) {
 				if (!b.isKinematic) { b.velocity.y += gravity.y * b.gravityScale * dt; }
 				b.transform.position = b.transform.position + (Vector3)(b.velocity * dt);
 				if (b.isKinematic) { continue; }
-				foreach (Collider2D own in colliders.Where(c => !c.isTrigger && c.body == b)) {
+				foreach (Collider2D own in colliders.Where(c => !c.isTrigger && bodies[c] == b)) {
 					foreach (Collider2D ground in colliders) {
-						Rigidbody2D other = ground.body;
+						Rigidbody2D other = bodies[ground];
 						if (!ground.isTrigger && (other == null || other.isKinematic) && b.velocity.y <= 0 && own.bounds.Intersects(ground.bounds)) {
 							Vector3 p = b.transform.position;
 							p.y += ground.bounds.max.y - own.bounds.min.y;
@@ -89,7 +89,7 @@ namespace UnityEngine {
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider2D a = colliders[i], c = colliders[j];
-					if ((a.isTrigger || c.isTrigger) && (a.body == null || a.body != c.body) && a.bounds.Intersects(c.bounds)) {
+					if ((a.isTrigger || c.isTrigger) && (bodies[a] == null || bodies[a] != bodies[c]) && a.bounds.Intersects(c.bounds)) {
 						now.Add((a, c));
 						if (!pairs.Contains((a, c))) { entered.Add((a, c)); }
 					}
