@@ -4,8 +4,8 @@ using UnityEngine;
 /// The scenes, in build order, built in code as the engine would load them; the art is blank placeholders.
 /// In the levels the ground's top is y 0 from x -20 to 40 and the player starts at x 0, facing right:
 /// left are the two trap platforms and the cellar door, right the potion, the key, the switch, the exit
-/// door and the pit. One enemy bobs just ahead of the player's start, above its head; the others are far
-/// off, past the pit, or fly high.
+/// door and the pit. One enemy bobs just ahead of the player's start, above its head, and the spawner's and
+/// the respawner's bats between the exit door and the pit; the others are far off, past the pit, or fly high.
 /// </summary>
 public static class Scenes {
 	public const int groundLayer = 8;
@@ -220,11 +220,11 @@ public static class Scenes {
 		GameObject spawned = Enemy<BoxCollider2D>("spawnedBat", 0, 0, 0, null);
 		spawned.AddComponent<FlyUpDown>();
 		spawned.isPrefab = true;
-		Make("spawner", 110, 9, level).AddComponent<SpawnScript>().enemyPrefab = spawned;
+		Make("spawner", 25, 2.6f, level).AddComponent<SpawnScript>().enemyPrefab = spawned;
 		GameObject respawned = Enemy<BoxCollider2D>("respawnedBat", 0, 0, 0, null);
 		respawned.AddComponent<FlyUpDown>();
 		respawned.isPrefab = true;
-		Make("respawner", 116, 9, level).AddComponent<Respawner>().enemyPrefab = respawned;
+		Make("respawner", 31, 2.6f, level).AddComponent<Respawner>().enemyPrefab = respawned;
 	}
 
 	public static void Level2() {
