@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,10 +8,8 @@ using Xunit;
 public class ProgressTests {
 	[Fact]
 	public void J19_SavedLevelIsReadBackAndABadFileGivesTheOneBeforeTheFirst() {
-		Engine.Reset();
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/";
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerStats stats = new GameObject("PlayerStats").AddComponent<PlayerStats>();
+		Play.Scene(0);
+		PlayerStats stats = Play.Stats;
 		Assert.Equal(2, stats.highestLevelBeaten);
 		stats.highestLevelBeaten = 4;
 		stats.save();
