@@ -8,7 +8,7 @@ using UnityEngine;
 /// first, then turns typed commands into frames, keys, touches and clicks.
 /// </summary>
 public static class Game {
-	public const string savePath = "save/";
+	public const string savePath = "save";
 
 	public static void Start(string dataPath) {
 		Engine.Reset();

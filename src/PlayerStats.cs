@@ -62,13 +62,13 @@ public class PlayerStats : MonoBehaviour {
 		data.highestLevelBeaten = PlayerStats.instance.highestLevelBeaten;
 		// The level is written as a plain integer in invariant culture, so load parses it the same
 		// way whatever the device locale.
-		File.WriteAllText(Application.persistentDataPath + "playerInfo.dat", data.highestLevelBeaten.ToString(CultureInfo.InvariantCulture));
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, "playerInfo.dat"), data.highestLevelBeaten.ToString(CultureInfo.InvariantCulture));
 	}
 	
 	public void load() {
 		int savedLevel;
-		if(File.Exists(Application.persistentDataPath + "playerInfo.dat")
-			&& int.TryParse(File.ReadAllText(Application.persistentDataPath + "playerInfo.dat").Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out savedLevel)) {
+		if(File.Exists(Path.Combine(Application.persistentDataPath, "playerInfo.dat"))
+			&& int.TryParse(File.ReadAllText(Path.Combine(Application.persistentDataPath, "playerInfo.dat")).Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out savedLevel)) {
 			PlayerStats.instance.highestLevelBeaten = savedLevel;
 		} else {
 			// If the file is missing or won't parse, this falls back to one below firstLevel. With

@@ -118,7 +118,7 @@ public class JobTests {
 		Game.Frames(150);
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(3, Play.Stats.highestLevelBeaten);
-		Assert.Equal("3", System.IO.File.ReadAllText(Application.persistentDataPath + "playerInfo.dat"));
+		Assert.Equal("3", System.IO.File.ReadAllText(System.IO.Path.Combine(Application.persistentDataPath, "playerInfo.dat")));
 		Assert.Equal("doorOpen", Play.Get<SpriteRenderer>("exitDoor").sprite.name);
 		Game.Hold(KeyCode.RightArrow, 100);
 		Game.Hold(KeyCode.LeftAlt, 1);

@@ -7,7 +7,7 @@ using UnityEngine;
 static class Play {
 	/// <summary>Starts the game afresh in a new save folder, loads the scene and lets its fade-in end.</summary>
 	public static void Scene(int index, Action before = null) {
-		Game.Start(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + "/");
+		Game.Start(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
 		before?.Invoke();
 		Engine.Load(index);
 		Game.Frames(150);

@@ -13,10 +13,11 @@ public class ProgressTests {
 		Assert.Equal(2, stats.highestLevelBeaten);
 		stats.highestLevelBeaten = 4;
 		stats.save();
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "playerInfo.dat")));
 		stats.highestLevelBeaten = 0;
 		stats.load();
 		Assert.Equal(4, stats.highestLevelBeaten);
-		File.WriteAllText(Application.persistentDataPath + "playerInfo.dat", "four");
+		File.WriteAllText(Path.Combine(Application.persistentDataPath, "playerInfo.dat"), "four");
 		stats.load();
 		Assert.Equal(2, stats.highestLevelBeaten);
 	}

@@ -27,7 +27,7 @@ public class RuleTests {
 		Game.Frames(150);
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal(4, Play.Stats.highestLevelBeaten);
-		Assert.False(File.Exists(Application.persistentDataPath + "playerInfo.dat"));
+		Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "playerInfo.dat")));
 	}
 
 	[Fact]
