@@ -46,8 +46,8 @@ public class PlayerStatusScript : MonoBehaviour {
 			theMenu = GameObject.Find("TheMenu");
 		}
 		// The red tint eases toward white as dmglrp climbs 0.02 per physics step, about 45 steps
-		// from 0.1 to 1. Lerp clamps t, so values past 1 stay white.
-		if (dmglrp != 1.0f) {
+		// from 0.1 to 1, and stops once it passes 1.
+		if (dmglrp < 1.0f) {
 			foreach (SpriteRenderer sr in sprtRens) {
 				// Helper sprites (the invisible sprite, the interaction rect and the attack
 				// effect) keep their own colour.
@@ -59,7 +59,7 @@ public class PlayerStatusScript : MonoBehaviour {
 			dmglrp += 0.02f;
 		}
 		
-		if (potionLrp != 1.0f) {
+		if (potionLrp < 1.0f) {
 			foreach (SpriteRenderer sr in sprtRens) {
 				if(sr.tag == "Invisible" || sr.tag == "InteractionRect" || sr.tag == "PlayerAttack") {
 					continue;

@@ -194,6 +194,13 @@ public class JobTests {
 		Play.Until(() => Time.timeSinceLevelLoad < 1);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(new Vector3(0, 1, 0), Play.At("player"));
+		Game.Hold(KeyCode.RightArrow, 25);
+		Game.Frames(114);
+		Game.Hold(KeyCode.LeftArrow, 17);
+		Game.Hold(KeyCode.Space, 1);
+		Play.Until(() => Play.Sfx.oneShots.Count > 1);
+		Game.Frames(1);
+		Assert.True(Play.Get<SpriteRenderer>("player").color.b < 0.5f);
 	}
 
 	[Fact]
