@@ -49,11 +49,9 @@ public abstract class BasicTouchListener : MonoBehaviour
 		if(Input.touches.Length > 0) {
 			for(int i = 0; i < Input.touches.Length; i++) {
 				Touch t = Input.GetTouch(i);
-				Vector3 touchPos;
-				touchPos = (Vector3)t.position;
 				// Each touch over the button is dispatched, so two fingers on it call the handler
 				// twice in one frame.
-				if (touchableTexture.HitTest(touchPos)) {
+				if (touchableTexture.HitTest(t.position)) {
 					switch (t.phase) {
 					case TouchPhase.Began:
 						handleBegan(t);

@@ -32,7 +32,7 @@ public class FlyAndRepeatTwoTransforms : MonoBehaviour {
 	
 	IEnumerator fireInAFewSecs() {
 		// Execution of the method is suspended for fireDelay seconds here.
-		yield return new WaitForSeconds((float)fireDelay);
+		yield return new WaitForSeconds(fireDelay);
 		paused = false;
 		
 		// move to start X pos.

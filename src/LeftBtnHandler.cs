@@ -44,7 +44,7 @@ public class LeftBtnHandler : BasicTouchListener {
 	void actionEnd(){
 		// Only x is cleared, letting a jump carry on after the button is let go.
 		playerGameObject.rigidbody2D.velocity = new Vector2(0, playerGameObject.rigidbody2D.velocity.y);
-		anim.SetFloat ("speed", Mathf.Abs (0));		
+		anim.SetFloat ("speed", 0);		
 	}
 
 	public override void handleBegan(Touch touch) {

@@ -32,7 +32,7 @@ public class MobRemover : MonoBehaviour {
 		
 	}
 	IEnumerator ReloadGame() {
-		yield return new WaitForSeconds((float) 1);
+		yield return new WaitForSeconds(1f);
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	

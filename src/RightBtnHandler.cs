@@ -45,7 +45,7 @@ public class RightBtnHandler : BasicTouchListener {
 	/// </summary>
 	void actionEnd(){
 		playerGameObject.rigidbody2D.velocity = new Vector2(0, playerGameObject.rigidbody2D.velocity.y);
-		anim.SetFloat ("speed", Mathf.Abs (0));
+		anim.SetFloat ("speed", 0);
 	}
 	
 	public override void handleBegan() {
