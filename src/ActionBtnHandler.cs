@@ -29,14 +29,14 @@ public class ActionBtnHandler : BasicTouchListener {
 			if (door.renderer.bounds.Intersects(interactionRenderer.bounds)) {
 				// DoorActionScript is tried first, so a door carrying both scripts uses only
 				// DoorActionScript.
-				DoorActionScript das_old = door.GetComponent<DoorActionScript>();
-				if (das_old != null) {
-					das_old.attemptToOpen();
+				DoorActionScript das = door.GetComponent<DoorActionScript>();
+				if (das != null) {
+					das.attemptToOpen();
 					return;
 				}
-				SwitchDoorScript swds_new = door.GetComponent<SwitchDoorScript>();
-				if (swds_new != null) {
-					swds_new.attemptToOpen();
+				SwitchDoorScript swds = door.GetComponent<SwitchDoorScript>();
+				if (swds != null) {
+					swds.attemptToOpen();
 				}
 				return;
 			}

@@ -67,8 +67,8 @@ public class ScreenFadeInOut : MonoBehaviour {
 		}
 	}
 	
-	public void EndScene (string sceneLevelNum) {
-		goingToScene = sceneLevelNum;
+	public void EndScene (string sceneName) {
+		goingToScene = sceneName;
 		enteringDoorFade = true;
 		guiTexture.enabled = true;
 		FadeToBlack();
@@ -76,7 +76,7 @@ public class ScreenFadeInOut : MonoBehaviour {
 		// At 95% black the flag is cleared before loading, so Update stops requesting the load.
 		if(guiTexture.color.a >= 0.95f) {
 			enteringDoorFade = false;
-			Application.LoadLevel(sceneLevelNum);
+			Application.LoadLevel(sceneName);
 		}
 	}
 	
@@ -92,8 +92,8 @@ public class ScreenFadeInOut : MonoBehaviour {
 		}
 	}
 	
-	public void WonScene (string sceneLevelNum) {
-		goingToScene = sceneLevelNum;
+	public void WonScene (string sceneName) {
+		goingToScene = sceneName;
 		wonSceneFadeStr = true;
 		guiTexture.enabled = true;
 		FadeToBlack();
@@ -106,7 +106,7 @@ public class ScreenFadeInOut : MonoBehaviour {
 				PlayerStats.getInstance().highestLevelBeaten = Application.loadedLevel;
 				PlayerStats.getInstance().save();
 			}
-			Application.LoadLevel(sceneLevelNum);
+			Application.LoadLevel(sceneName);
 		}
 	}
 	
