@@ -4,7 +4,7 @@ using Xunit;
 
 public class JobTests {
 	[Fact]
-	public void J01_PlayStartsANewGameAndFadesIntoTheNextScene() {
+	public void PlayStartsANewGameAndFadesIntoTheNextScene() {
 		Play.Scene(0);
 		Play.Stats.health = 3;
 		Game.Click("playBtn");
@@ -16,7 +16,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_MoreAndReturnFadeToTheNextAndThePreviousScene() {
+	public void MoreAndReturnFadeToTheNextAndThePreviousScene() {
 		Play.Scene(1);
 		Game.Click("moreBtn");
 		Game.Frames(150);
@@ -27,7 +27,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_AnUnlockedTileShowsItsNumberAndOpensItsLevel() {
+	public void AnUnlockedTileShowsItsNumberAndOpensItsLevel() {
 		Play.Scene(1);
 		Assert.Equal("1", Play.Get<TextMesh>("number").text);
 		Play.Stats.health = 0;
@@ -39,14 +39,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_QuitEndsTheProgram() {
+	public void QuitEndsTheProgram() {
 		Play.Scene(5);
 		Game.Click("quitBtn");
 		Assert.True(Engine.quit);
 	}
 
 	[Fact]
-	public void J05_ATouchOverAButtonReachesItsHandlerByPhase() {
+	public void ATouchOverAButtonReachesItsHandlerByPhase() {
 		Play.Scene(3);
 		Assert.Equal(new Rect(14, 14, 70, 70), Play.Get<GUITexture>("leftBtn").pixelInset);
 		Game.Touch("leftBtn", TouchPhase.Stationary);
@@ -59,7 +59,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_ArrowsWalkAndFaceTheWayWhileHeldAndStunIgnoresThem() {
+	public void ArrowsWalkAndFaceTheWayWhileHeldAndStunIgnoresThem() {
 		Play.Scene(3);
 		GameObject player = Play.Get("player");
 		Input.SetKey(KeyCode.LeftArrow, true);
@@ -78,7 +78,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_JumpPushesUpOnlyFromTheGround() {
+	public void JumpPushesUpOnlyFromTheGround() {
 		Play.Scene(3);
 		GameObject player = Play.Get("player");
 		Animator anim = player.GetComponent<Animator>();
@@ -96,7 +96,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_AKeyedDoorOpensOnlyWithItsKey() {
+	public void AKeyedDoorOpensOnlyWithItsKey() {
 		Play.Scene(4);
 		Game.Hold(KeyCode.LeftArrow, 60);
 		Game.Hold(KeyCode.LeftAlt, 1);
@@ -109,7 +109,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_TheExitDoorShowsItsStateAndItsWonFadeRecordsTheLevel() {
+	public void TheExitDoorShowsItsStateAndItsWonFadeRecordsTheLevel() {
 		Play.Scene(3);
 		Assert.Equal("doorClosed", Play.Get<SpriteRenderer>("exitDoor").sprite.name);
 		Game.Hold(KeyCode.RightArrow, 100);
@@ -128,7 +128,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_ASwitchTurnsOnOnceAndStaysOnAfterARestart() {
+	public void ASwitchTurnsOnOnceAndStaysOnAfterARestart() {
 		Play.Scene(3);
 		Assert.Equal(100, Play.Get("switch1").transform.rotation.eulerAngles.z);
 		Game.Hold(KeyCode.RightArrow, 75);
@@ -143,7 +143,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_AnAttackHurtsAnEnemyThatEntersIt() {
+	public void AnAttackHurtsAnEnemyThatEntersIt() {
 		Play.Scene(3);
 		Animator anim = Play.Get<Animator>("player");
 		EnemyScript enemy = Play.Get<EnemyScript>("upDownEnemy");
@@ -167,7 +167,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_PickupsGiveTheirKeyOrHealthAndGo() {
+	public void PickupsGiveTheirKeyOrHealthAndGo() {
 		Play.Scene(3);
 		Game.Hold(KeyCode.RightArrow, 25);
 		Assert.Equal(3f, Play.Stats.health);
@@ -182,7 +182,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_AnEnemysTouchKillsThePlayerAndTheLevelReloads() {
+	public void AnEnemysTouchKillsThePlayerAndTheLevelReloads() {
 		Play.Scene(3);
 		Game.Hold(KeyCode.RightArrow, 8);
 		Game.Hold(KeyCode.Space, 1);
@@ -204,7 +204,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_ThePitKillsThePlayerAndAMobRemoverSendsAnEnemyBack() {
+	public void ThePitKillsThePlayerAndAMobRemoverSendsAnEnemyBack() {
 		Play.Scene(3);
 		float farthest = 0;
 		for (int i = 0; i < 100; i++) {
@@ -221,7 +221,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_EnemiesMoveAsTheirScriptsSayUntilDead() {
+	public void EnemiesMoveAsTheirScriptsSayUntilDead() {
 		Play.Scene(3);
 		Assert.Equal(Play.At("player").x + 40, Play.At("swooper").x);
 		Game.Frames(50);
@@ -238,7 +238,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_ADeadSpawnedEnemyIsReplacedAtALaterCheck() {
+	public void ADeadSpawnedEnemyIsReplacedAtALaterCheck() {
 		Play.Scene(3);
 		Assert.Single(Engine.SceneObjects(), go => go.name == "spawnedBat");
 		Engine.SceneObjects().First(go => go.name == "spawnedBat").GetComponent<EnemyScript>().takeHit(5);
@@ -249,7 +249,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_TrapPlatformsDropOnceOrMoveForGoodWhenStoodOn() {
+	public void TrapPlatformsDropOnceOrMoveForGoodWhenStoodOn() {
 		Play.Scene(3);
 		JumpLeftOnto(12);
 		Assert.Equal(3.75f, Play.At("player").y, 2);
@@ -274,7 +274,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_PauseResumeTogglesAndQuit() {
+	public void PauseResumeTogglesAndQuit() {
 		Play.Scene(3);
 		Game.Click("pauseBtn");
 		Assert.True(Play.Get("TheMenu").activeSelf);
@@ -302,7 +302,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_EveryFadeRunsToBlackFromOneCallThenLoads() {
+	public void EveryFadeRunsToBlackFromOneCallThenLoads() {
 		Play.Scene(3);
 		GUITexture overlay = Play.Get<GUITexture>("Fader");
 		Assert.Equal(0, overlay.color.a);
@@ -319,7 +319,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J19_PlayerStatsAndSoundsSurviveLoadsAndLaterCopiesGo() {
+	public void PlayerStatsAndSoundsSurviveLoadsAndLaterCopiesGo() {
 		Play.Scene(3);
 		PlayerStats stats = Play.Stats;
 		SoundsScript sounds = SoundsScript.instance;
@@ -335,7 +335,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J20_MusicLoopsBySceneAndDeathStopsItWhenEffectsAreOn() {
+	public void MusicLoopsBySceneAndDeathStopsItWhenEffectsAreOn() {
 		Play.Scene(0);
 		AudioSource music = SoundsScript.instance.musicPlayer;
 		Assert.True(music.isPlaying && music.loop);
@@ -351,7 +351,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J21_TheLightFollowsThePlayer() {
+	public void TheLightFollowsThePlayer() {
 		Play.Scene(3);
 		Game.Hold(KeyCode.RightArrow, 20);
 		Game.Frames(1);
@@ -360,7 +360,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J22_ThePlayerStartsAtTheDoorItCameThrough() {
+	public void ThePlayerStartsAtTheDoorItCameThrough() {
 		Play.Scene(3, () => Play.Stats.lastDoorUsed = "exit1");
 		Assert.Equal(new Vector3(20, 1, 0), Play.At("player"));
 		Play.Scene(3, () => Play.Stats.lastDoorUsed = "newgamestart");

@@ -7,7 +7,7 @@ using Xunit;
 
 public class ProgressTests {
 	[Fact]
-	public void J19_SavedLevelIsReadBackAndABadFileGivesTheOneBeforeTheFirst() {
+	public void SavedLevelIsReadBackAndABadFileGivesTheOneBeforeTheFirst() {
 		Play.Scene(0);
 		PlayerStats stats = Play.Stats;
 		Assert.Equal(2, stats.highestLevelBeaten);
