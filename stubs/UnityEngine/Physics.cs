@@ -19,9 +19,10 @@ namespace UnityEngine {
 		/// <summary>The body it moves with: on its object or on a parent.</summary>
 		internal Rigidbody2D body {
 			get {
-				Rigidbody2D found = null;
-				for (Transform t = transform; t != null && found == null; t = t.parent) { found = t.rigidbody2D; }
-				return found;
+				for (Transform t = transform; t != null; t = t.parent) {
+					if (t.rigidbody2D != null) { return t.rigidbody2D; }
+				}
+				return null;
 			}
 		}
 	}
